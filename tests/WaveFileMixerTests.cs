@@ -28,7 +28,10 @@ namespace wavemix
         [Fact]
         public void RefusesInputsOfDifferentRates()
         {
-            Assert.Throws<ArgumentException>(() => new WaveFileMixer().MixWavFiles(new[] { Write(8000, 1000, 10), Write(16000, 1000, 10) }, Path.GetTempFileName()));
+            string[] inputs = { Write(8000, 1000, 10), Write(16000, 1000, 10) };
+            Assert.Throws<ArgumentException>(() => new WaveFileMixer().MixWavFiles(inputs, Path.GetTempFileName()));
+            // Opening for sole use fails while a reader still holds the file.
+            foreach (string input in inputs) File.OpenWrite(input).Dispose();
         }
     }
 }
